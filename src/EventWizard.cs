@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 
-using GlobalUtilities;
-
 namespace Falcon_Profiler
 {
     public class EventWizard : Form
@@ -1373,7 +1371,7 @@ namespace Falcon_Profiler
             // The tracking method comes from the unit-details entry for the current model. It
             // decides between the three-step and four-step paths.
             int index = @global.getunitDetailsDBindex(@global.IsatDockModel);
-            trackingMethod = GlobalUtilities.@global.UnitDetails[index].TrackingMethod;
+            trackingMethod = @global.UnitDetails[index].TrackingMethod;
         }
 
         private void EventWizard_Load(object sender, EventArgs e)
@@ -1507,7 +1505,7 @@ namespace Falcon_Profiler
             // come after it.
             for (int x = 0; x < nvram_Data.userTriggers.Length; x++)
             {
-                if ((trVal & (1 << x)) > 0)
+                if ((trVal & (1 << x)) != 0)
                     nvram_Data.userTriggers[x] = true;
                 else
                     nvram_Data.userTriggers[x] = false;

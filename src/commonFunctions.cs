@@ -659,7 +659,7 @@ namespace Falcon_Profiler
 
         public static void savePotsSettings(NVRAM_Structure nvram_data, leoComms serialcomm, bool saveOnlyModified)
         {
-            saveGenericSettings(nvram_data, serialcomm, true, NVRAM_Section.Pots);
+            saveGenericSettings(nvram_data, serialcomm, saveOnlyModified, NVRAM_Section.Pots);
         }
 
         public static void savePowerSettings(NVRAM_Structure nvram_data, leoComms serialcomm, bool saveOnlyModified)

@@ -1,0 +1,8 @@
+namespace Falcon_Profiler
+{
+    using System.Windows.Forms;
+
+    public class LTOinfo : Form
+    {
+    }
+}
