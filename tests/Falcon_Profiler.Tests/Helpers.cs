@@ -95,11 +95,11 @@ namespace Falcon_Profiler.Tests
     internal static class Ui
     {
         /// <summary>
-        /// Waits on another thread for an open form with this caption, runs inspect on it on its
-        /// own thread and closes it with result, until stop. The task's result tells whether it was
-        /// found.
+        /// Waits on another thread for an open form with this caption that is ready, runs inspect
+        /// on it on its own thread and closes it with result, until stop. The task's result tells
+        /// whether it was found.
         /// </summary>
-        public static Task<bool> Answer(string caption, DialogResult result, Action<Form> inspect = null, CancellationToken stop = default(CancellationToken))
+        public static Task<bool> Answer(string caption, DialogResult result, Action<Form> inspect = null, CancellationToken stop = default(CancellationToken), Func<Form, bool> ready = null)
         {
             return Task.Run(() =>
             {
@@ -113,7 +113,7 @@ namespace Falcon_Profiler.Tests
                     catch (InvalidOperationException)
                     {
                     }
-                    if (form != null)
+                    if ((form != null) && ((ready == null) || (bool) form.Invoke(ready, form)))
                     {
                         form.Invoke(new Action(() =>
                         {

@@ -5,6 +5,7 @@ using Xunit;
 namespace Falcon_Profiler.Tests
 {
     using System.Reflection;
+    using System.Threading;
     using System.Windows.Forms;
 
     public class StartTests
@@ -12,10 +13,11 @@ namespace Falcon_Profiler.Tests
         private static string Start(string bootString, string caption)
         {
             string shown = null;
+            // The wizard is ready once its Load has enabled Next.
             var answered = Ui.Answer(caption, DialogResult.Cancel, form =>
             {
                 shown = form is EventWizard ? Ui.Get<Label>(form, "lblSteps").Text : "message";
-            });
+            }, default(CancellationToken), form => !(form is EventWizard) || Ui.Get<Button>(form, "btnNext").Enabled);
             typeof(EventWizard).Assembly.GetType("Falcon_Profiler.Program")
                 .GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic)
                 .Invoke(null, new object[] { new[] { bootString } });
