@@ -97,7 +97,9 @@ namespace Melravel
             box.Controls.Add(ok);
             box.AcceptButton = ok;
             box.ClientSize = new Size(width + 20, ok.Bottom + 10);
-            return box.ShowDialog();
+            DialogResult result = box.ShowDialog();
+            box.Dispose();
+            return result;
         }
     }
 }

@@ -1670,6 +1670,7 @@ namespace Falcon_Profiler
             // Reset before the worker refills it through the ref argument.
             remoteCommands = "";
             bool processing = true;
+            Exception uploadError = null;
             System.ComponentModel.BackgroundWorker worker =
                         new System.ComponentModel.BackgroundWorker();
             worker.WorkerReportsProgress = true;
@@ -1682,15 +1683,23 @@ namespace Falcon_Profiler
             worker.RunWorkerCompleted +=
                 delegate(object o, System.ComponentModel.RunWorkerCompletedEventArgs args)
                 {
+                    uploadError = args.Error;
                     processing = false;
                 };
             worker.RunWorkerAsync();
             // Pump messages until the upload finishes so the wait panel keeps painting. The code
             // after this loop needs the save to be complete. RunWorkerCompleted also clears the
-            // flag, so an exception in saveTrackingSettings still ends the loop.
+            // flag, so an exception in saveTrackingSettings still ends the loop, and the wizard
+            // stays on the upload step.
             while (processing)
             {
                 Application.DoEvents();
+            }
+            if (uploadError != null)
+            {
+                commonFunctions.disableWaitPanel(wPan, this);
+                MessageBox.Show(uploadError.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
 
             grpBox5.Visible = false;
@@ -1717,7 +1726,7 @@ namespace Falcon_Profiler
             { txtAlarmSummary.Text += "2 \t\t Accessories Turned OFF Message\r\n"; proAlarmNum += "2,"; }
             if (chkBoxPosRpt.Checked)
             { txtAlarmSummary.Text += "3 \t\t Periodic Position Message\r\n"; proAlarmNum += "3,"; }
-            if (chkBoxRmtPolling.Checked)
+            if (nvram_Data.userTriggers[25])
             { txtAlarmSummary.Text += "5 \t\t Remote Polling Message\r\n"; proAlarmNum += "5,"; }
             // Instant/alert messaging also brings its turn-off acknowledgement, so both 18 and 19
             // are listed.
@@ -1889,6 +1898,7 @@ namespace Falcon_Profiler
         {
             LTOinfo inf = new LTOinfo();
             inf.ShowDialog();
+            inf.Dispose();
         }
 
         private void sleep(int milSec)
@@ -2081,6 +2091,7 @@ namespace Falcon_Profiler
             frm.ShowInTaskbar = false;
             frm.StartPosition = FormStartPosition.CenterParent;
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         /// <summary>

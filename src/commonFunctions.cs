@@ -816,6 +816,10 @@ namespace Falcon_Profiler
                         }
                     }
                     summary = summary + command + Environment.NewLine;
+                    if (flag2)
+                    {
+                        MessageBox.Show("The following settings could not be saved" + Environment.NewLine + Environment.NewLine + str3 + Environment.NewLine + Environment.NewLine + "While there was a problem in saving the above setting(s), all other values have been saved.", "Errors", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    }
                     serialcomm.disconnect();
                 }
             }

@@ -66,9 +66,9 @@ namespace Falcon_Profiler
                 }
 
                
-                // Sums everything between the colon and the checksum; the string comparison is
-                // case-sensitive.
-                if (calculateChecksum(hexInput.Substring(1, hexInput.Length - 3)) != hexInput.Substring(hexInput.Length - 2, 2))
+                // Sums everything between the colon and the checksum; the record's checksum may be
+                // written in either case.
+                if (calculateChecksum(hexInput.Substring(1, hexInput.Length - 3)) != hexInput.Substring(hexInput.Length - 2, 2).ToUpperInvariant())
                 {
                         throw new System.ArgumentException("CRC Failure");
                 }
@@ -78,17 +78,15 @@ namespace Falcon_Profiler
             }
             catch (Exception e)
             {
-                // Any fault, including non-hex digits, is only logged here; the caller still gets
-                // an empty string.
+                // Any fault, including non-hex digits, is logged here and returned to the caller;
+                // a valid record gives an empty string.
                 Console.WriteLine("Exception " + e.ToString());
+                return e.Message;
             }
             finally
             {
 
             }
-
-            return "";
-            
         }
     }
 }

@@ -28,6 +28,8 @@ namespace Falcon_Profiler.Tests
             Assert.Equal("", Parse(":0300300002337A1E"));
             Assert.Contains("CRC Failure", Parse(":0300300002337A1F"));
             Assert.Contains("Incorrect record type", Parse(":0300300302337A1B"));
+            Assert.Equal("", new intelHex().parseInput(":0300300002337A1E"));
+            Assert.Equal("CRC Failure", new intelHex().parseInput(":0300300002337A1F"));
         }
     }
 }

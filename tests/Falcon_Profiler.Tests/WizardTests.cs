@@ -84,6 +84,7 @@ namespace Falcon_Profiler.Tests
         {
             using (FakeUnit unit = new FakeUnit())
             {
+                unit.Accepts = command => command != "SET E1 [000] custom";
                 NVRAM_Structure nvram = new NVRAM_Structure();
                 EventWizard wizard = Ui.OpenWizard(IsatDock_Model_Types.Oceana800, nvram);
                 Ui.Get<TextBox>(wizard, "txtPosMsgTime").Text = "45";
@@ -94,8 +95,10 @@ namespace Falcon_Profiler.Tests
                 Ui.Click(wizard, "btnNext");
                 Ui.Get<CheckBox>(wizard, "chkSmsSbdAgree").Checked = true;
                 var question = Ui.Answer("Tracking", DialogResult.Yes);
+                var refused = Ui.Answer("Errors", DialogResult.OK);
                 Ui.Click(wizard, "btnNext");
                 Assert.True(question.Result);
+                Assert.True(refused.Result);
 
                 Assert.Equal("2700", Value(nvram, "E3 [000]"));
                 Assert.Equal("F6F80000", Value(nvram, "E4"));
