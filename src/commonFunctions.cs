@@ -822,10 +822,16 @@ namespace Falcon_Profiler
                     }
                     serialcomm.disconnect();
                 }
+                else
+                {
+                    throw new Exception("The unit could not be reached on " + Falcon_Profiler.Properties.Settings.Default.comPort);
+                }
             }
             catch
             {
+                // The link is closed and the failure goes on to the caller.
                 serialcomm.disconnect();
+                throw;
             }
         }
 

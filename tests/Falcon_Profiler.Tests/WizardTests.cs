@@ -94,6 +94,14 @@ namespace Falcon_Profiler.Tests
                 Ui.Get<TextBox>(wizard, "txtSMSdestination").Text = "+4412";
                 Ui.Click(wizard, "btnNext");
                 Ui.Get<CheckBox>(wizard, "chkSmsSbdAgree").Checked = true;
+                string line = Properties.Settings.Default.comPort;
+                Properties.Settings.Default.comPort = "/nonexistent/port";
+                var unreached = Ui.Answer("ERROR", DialogResult.OK);
+                Ui.Click(wizard, "btnNext");
+                Assert.True(unreached.Result);
+                Assert.True(Ui.Get<Panel>(wizard, "grpBox5").Visible);
+
+                Properties.Settings.Default.comPort = line;
                 var question = Ui.Answer("Tracking", DialogResult.Yes);
                 var refused = Ui.Answer("Errors", DialogResult.OK);
                 Ui.Click(wizard, "btnNext");
