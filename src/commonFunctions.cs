@@ -16,9 +16,9 @@ namespace Falcon_Profiler
     {
         private static leoComms tempSerialcomm;
 
-        public static void loadForm(ArrayList coll, NVRAM_Structure potsData)
+        public static void loadForm(ArrayList coll, NVRAM_Structure nvram_data)
         {
-            loadForm(coll, potsData, Measurement.general, Measurement.general);
+            loadForm(coll, nvram_data, Measurement.general, Measurement.general);
         }
 
         /// <summary>
@@ -26,29 +26,29 @@ namespace Falcon_Profiler
         /// seconds and general over milisecond_100th convert; any other pair passes the value
         /// through.
         /// </summary>
-        public static void loadForm(ArrayList coll, NVRAM_Structure potsData, Measurement display, Measurement store)
+        public static void loadForm(ArrayList coll, NVRAM_Structure nvram_data, Measurement display, Measurement store)
         {
-            foreach (Control obj2 in coll)
+            foreach (Control control in coll)
             {
                 Label label;
-                NVRAM_Structure.NVRAMitemStruct structInfot;
-                TextBox box;
+                NVRAM_Structure.NVRAMitemStruct item;
+                TextBox textBox;
                 double result;
-                int num2;
-                ComboBox box2;
+                int number;
+                ComboBox comboBox;
                 int index;
-                CheckBox box3;
-                Dotnetrix.Controls.TrackBar bar;
-                ListBox box4;
-                if (obj2 is Label)
+                CheckBox checkBox;
+                Dotnetrix.Controls.TrackBar trackBar;
+                ListBox listBox;
+                if (control is Label)
                 {
-                    label = (Label) obj2;
+                    label = (Label) control;
                     try
                     {
                         // Each control's Tag holds its key into hashNVRAM. A control with no Tag,
                         // or a key with no entry, throws inside this try and is skipped silently,
                         // leaving the item's InUse flag untouched.
-                        structInfot = (NVRAM_Structure.NVRAMitemStruct) potsData.hashNVRAM[label.Tag.ToString()];
+                        item = (NVRAM_Structure.NVRAMitemStruct) nvram_data.hashNVRAM[label.Tag.ToString()];
                         // An empty label is a range label and gets "Min - Max" filled in. A label
                         // with text is a name label: its text, prefixed with the panel heading,
                         // becomes the item's Name used in error messages, and it marks the item
@@ -64,7 +64,7 @@ namespace Falcon_Profiler
                                     // included, shows the bounds unchanged.
                                     if ((display == Measurement.general) && (store == Measurement.milisecond_100th))
                                     {
-                                        label.Text = (structInfot.MinVal * 100.0).ToString() + " - " + (structInfot.MaxVal * 100.0).ToString();
+                                        label.Text = (item.MinVal * 100.0).ToString() + " - " + (item.MaxVal * 100.0).ToString();
                                     }
                                     else
                                     {
@@ -73,31 +73,31 @@ namespace Falcon_Profiler
                                 }
                                 catch
                                 {
-                                    label.Text = structInfot.MinVal.ToString() + " - " + structInfot.MaxVal.ToString();
+                                    label.Text = item.MinVal.ToString() + " - " + item.MaxVal.ToString();
                                 }
                             }
                             else
                             {
-                                label.Text = structInfot.MinVal.ToString() + " - " + structInfot.MaxVal.ToString();
+                                label.Text = item.MinVal.ToString() + " - " + item.MaxVal.ToString();
                             }
                         }
                         else
                         {
-                            structInfot.Name = getHeading(label) + label.Text;
-                            structInfot.InUse = true;
-                            potsData.hashNVRAM[label.Tag.ToString()] = structInfot;
+                            item.Name = getHeading(label) + label.Text;
+                            item.InUse = true;
+                            nvram_data.hashNVRAM[label.Tag.ToString()] = item;
                         }
                     }
                     catch
                     {
                     }
                 }
-                if (obj2 is TextBox)
+                if (control is TextBox)
                 {
-                    box = (TextBox) obj2;
+                    textBox = (TextBox) control;
                     try
                     {
-                        structInfot = (NVRAM_Structure.NVRAMitemStruct) potsData.hashNVRAM[box.Tag.ToString()];
+                        item = (NVRAM_Structure.NVRAMitemStruct) nvram_data.hashNVRAM[textBox.Tag.ToString()];
                         if (display != store)
                         {
                             try
@@ -107,12 +107,12 @@ namespace Falcon_Profiler
                                 // through to the catch and is shown as stored.
                                 if ((display == Measurement.minutes) && (store == Measurement.seconds))
                                 {
-                                    box.Text = (long.Parse(structInfot.Value) / 60L).ToString();
+                                    textBox.Text = (long.Parse(item.Value) / 60L).ToString();
                                 }
                                 else if ((display == Measurement.general) && (store == Measurement.milisecond_100th))
                                 {
                                     // A stored "3" shows as 300.
-                                    box.Text = (long.Parse(structInfot.Value) * 100L).ToString();
+                                    textBox.Text = (long.Parse(item.Value) * 100L).ToString();
                                 }
                                 else
                                 {
@@ -123,7 +123,7 @@ namespace Falcon_Profiler
                             }
                             catch
                             {
-                                box.Text = structInfot.Value;
+                                textBox.Text = item.Value;
                             }
                         }
                         else
@@ -131,132 +131,132 @@ namespace Falcon_Profiler
                             // Integer types are parsed with the invariant culture and shown with
                             // the current culture's format; text that does not parse is shown as
                             // stored.
-                            if (((structInfot.DataType == NVRAM_DataTypes.Int) || (structInfot.DataType == NVRAM_DataTypes.Int16)) || (structInfot.DataType == NVRAM_DataTypes.Int8))
+                            if (((item.DataType == NVRAM_DataTypes.Int) || (item.DataType == NVRAM_DataTypes.Int16)) || (item.DataType == NVRAM_DataTypes.Int8))
                             {
                                 result = 0.0;
-                                if (double.TryParse(structInfot.Value, NumberStyles.Number, NumberFormatInfo.InvariantInfo, out result))
+                                if (double.TryParse(item.Value, NumberStyles.Number, NumberFormatInfo.InvariantInfo, out result))
                                 {
-                                    box.Text = result.ToString();
+                                    textBox.Text = result.ToString();
                                 }
                                 else
                                 {
-                                    box.Text = structInfot.Value;
+                                    textBox.Text = item.Value;
                                 }
                             }
-                            else if (structInfot.DataType == NVRAM_DataTypes.HEX32)
+                            else if (item.DataType == NVRAM_DataTypes.HEX32)
                             {
-                                num2 = 0;
+                                number = 0;
                                 // HEX32 is stored as hex text and shown in decimal: "1F" shows 31
                                 // and "FFFFFFFF" shows -1.
-                                if (int.TryParse(structInfot.Value, NumberStyles.AllowHexSpecifier, NumberFormatInfo.InvariantInfo, out num2))
+                                if (int.TryParse(item.Value, NumberStyles.AllowHexSpecifier, NumberFormatInfo.InvariantInfo, out number))
                                 {
-                                    box.Text = num2.ToString();
+                                    textBox.Text = number.ToString();
                                 }
                                 else
                                 {
-                                    box.Text = structInfot.Value;
+                                    textBox.Text = item.Value;
                                 }
                             }
                             else
                             {
-                                box.Text = structInfot.Value;
+                                textBox.Text = item.Value;
                             }
                         }
-                        structInfot.InUse = true;
-                        potsData.hashNVRAM[box.Tag.ToString()] = structInfot;
+                        item.InUse = true;
+                        nvram_data.hashNVRAM[textBox.Tag.ToString()] = item;
                     }
                     catch
                     {
                     }
                 }
-                if (obj2 is ComboBox)
+                if (control is ComboBox)
                 {
-                    box2 = (ComboBox) obj2;
+                    comboBox = (ComboBox) control;
                     try
                     {
-                        structInfot = (NVRAM_Structure.NVRAMitemStruct) potsData.hashNVRAM[box2.Tag.ToString()];
-                        num2 = 0;
-                        int.TryParse(structInfot.Value, out num2);
+                        item = (NVRAM_Structure.NVRAMitemStruct) nvram_data.hashNVRAM[comboBox.Tag.ToString()];
+                        number = 0;
+                        int.TryParse(item.Value, out number);
                         // FindString matches the first item whose text starts with the value, so
                         // "1" can select "10" if that item comes first. With no match the number
                         // is used as the index, and unparsable text gives 0. An index beyond the
                         // list throws, and the control is skipped without being marked InUse.
-                        index = box2.FindString(num2.ToString());
+                        index = comboBox.FindString(number.ToString());
                         if (index != -1)
                         {
-                            box2.SelectedIndex = index;
+                            comboBox.SelectedIndex = index;
                         }
-                        else if (num2 > -1)
+                        else if (number > -1)
                         {
-                            box2.SelectedIndex = num2;
+                            comboBox.SelectedIndex = number;
                         }
                         else
                         {
-                            box2.SelectedIndex = 0;
+                            comboBox.SelectedIndex = 0;
                         }
-                        structInfot.InUse = true;
-                        potsData.hashNVRAM[box2.Tag.ToString()] = structInfot;
+                        item.InUse = true;
+                        nvram_data.hashNVRAM[comboBox.Tag.ToString()] = item;
                     }
                     catch
                     {
                     }
                 }
-                if (obj2 is CheckBox)
+                if (control is CheckBox)
                 {
-                    box3 = (CheckBox) obj2;
+                    checkBox = (CheckBox) control;
                     try
                     {
-                        structInfot = (NVRAM_Structure.NVRAMitemStruct) potsData.hashNVRAM[box3.Tag.ToString()];
-                        num2 = 0;
-                        int.TryParse(structInfot.Value, out num2);
+                        item = (NVRAM_Structure.NVRAMitemStruct) nvram_data.hashNVRAM[checkBox.Tag.ToString()];
+                        number = 0;
+                        int.TryParse(item.Value, out number);
                         // Only a value of exactly 1 checks the box; 0, any other number or
                         // unparsable text leaves it unchecked.
-                        if (num2 == 1)
+                        if (number == 1)
                         {
-                            box3.Checked = true;
+                            checkBox.Checked = true;
                         }
                         else
                         {
-                            box3.Checked = false;
+                            checkBox.Checked = false;
                         }
-                        structInfot.InUse = true;
-                        potsData.hashNVRAM[box3.Tag.ToString()] = structInfot;
+                        item.InUse = true;
+                        nvram_data.hashNVRAM[checkBox.Tag.ToString()] = item;
                     }
                     catch
                     {
                     }
                 }
-                if (obj2 is Dotnetrix.Controls.TrackBar)
+                if (control is Dotnetrix.Controls.TrackBar)
                 {
-                    bar = (Dotnetrix.Controls.TrackBar) obj2;
+                    trackBar = (Dotnetrix.Controls.TrackBar) control;
                     try
                     {
-                        structInfot = (NVRAM_Structure.NVRAMitemStruct) potsData.hashNVRAM[bar.Tag.ToString()];
-                        bar.Text = structInfot.Value;
-                        num2 = 0;
+                        item = (NVRAM_Structure.NVRAMitemStruct) nvram_data.hashNVRAM[trackBar.Tag.ToString()];
+                        trackBar.Text = item.Value;
+                        number = 0;
                         // Unparsable text sets the bar to 0 while Text keeps the raw value.
-                        int.TryParse(structInfot.Value, out num2);
-                        bar.Value = num2;
-                        structInfot.InUse = true;
-                        potsData.hashNVRAM[bar.Tag.ToString()] = structInfot;
+                        int.TryParse(item.Value, out number);
+                        trackBar.Value = number;
+                        item.InUse = true;
+                        nvram_data.hashNVRAM[trackBar.Tag.ToString()] = item;
                     }
                     catch
                     {
                     }
                 }
-                if (obj2 is ListBox)
+                if (control is ListBox)
                 {
-                    box4 = (ListBox) obj2;
+                    listBox = (ListBox) control;
                     try
                     {
-                        structInfot = (NVRAM_Structure.NVRAMitemStruct) potsData.hashNVRAM[box4.Tag.ToString()];
-                        num2 = 0;
-                        int.TryParse(structInfot.Value, out num2);
+                        item = (NVRAM_Structure.NVRAMitemStruct) nvram_data.hashNVRAM[listBox.Tag.ToString()];
+                        number = 0;
+                        int.TryParse(item.Value, out number);
                         // The stored value is the list index; unparsable text selects index 0, and
                         // an index the list cannot take throws and skips the control.
-                        box4.SelectedIndex = num2;
-                        structInfot.InUse = true;
-                        potsData.hashNVRAM[box4.Tag.ToString()] = structInfot;
+                        listBox.SelectedIndex = number;
+                        item.InUse = true;
+                        nvram_data.hashNVRAM[listBox.Tag.ToString()] = item;
                     }
                     catch
                     {
@@ -269,42 +269,42 @@ namespace Falcon_Profiler
         /// saveValue never sets InUse; items are marked by loadForm or applyDefaults, and only
         /// those are sent by saveGenericSettings.
         /// </summary>
-        public static bool saveValue(ArrayList coll, NVRAM_Structure potsData)
+        public static bool saveValue(ArrayList coll, NVRAM_Structure nvram_data)
         {
-            return saveValue(coll, potsData, Measurement.general, Measurement.general);
+            return saveValue(coll, nvram_data, Measurement.general, Measurement.general);
         }
 
-        public static bool saveValue(ArrayList coll, NVRAM_Structure potsData, Measurement display, Measurement store)
+        public static bool saveValue(ArrayList coll, NVRAM_Structure nvram_data, Measurement display, Measurement store)
         {
-            return saveValue(coll, potsData, display, store, true);
+            return saveValue(coll, nvram_data, display, store, true);
         }
 
         /// <summary>
         /// Validation, when asked for, runs over the whole collection first, so one bad field stops
         /// the save before any field is written back.
         /// </summary>
-        public static bool saveValue(ArrayList coll, NVRAM_Structure potsData, Measurement display, Measurement store, bool validatBeforeSaving)
+        public static bool saveValue(ArrayList coll, NVRAM_Structure nvram_data, Measurement display, Measurement store, bool validatBeforeSaving)
         {
-            if (validatBeforeSaving && !validate(coll, potsData, display, store))
+            if (validatBeforeSaving && !validate(coll, nvram_data, display, store))
             {
                 return false;
             }
             foreach (Control control in coll)
             {
-                TextBox box;
-                NVRAM_Structure.NVRAMitemStruct structInfot;
-                int num;
-                ComboBox box2;
-                int num2;
-                CheckBox box3;
-                Dotnetrix.Controls.TrackBar bar;
-                ListBox box4;
+                TextBox textBox;
+                NVRAM_Structure.NVRAMitemStruct item;
+                int hexNumber;
+                ComboBox comboBox;
+                int itemNumber;
+                CheckBox checkBox;
+                Dotnetrix.Controls.TrackBar trackBar;
+                ListBox listBox;
                 if (control is TextBox)
                 {
-                    box = (TextBox) control;
+                    textBox = (TextBox) control;
                     try
                     {
-                        structInfot = (NVRAM_Structure.NVRAMitemStruct) potsData.hashNVRAM[box.Tag.ToString()];
+                        item = (NVRAM_Structure.NVRAMitemStruct) nvram_data.hashNVRAM[textBox.Tag.ToString()];
                         if (display != store)
                         {
                             try
@@ -313,12 +313,12 @@ namespace Falcon_Profiler
                                 {
                                     // Reverse of the load conversion: 7 minutes is stored as
                                     // "420". Text that is not an integer is stored as typed.
-                                    structInfot.Value = (int.Parse(box.Text) * 60).ToString();
+                                    item.Value = (int.Parse(textBox.Text) * 60).ToString();
                                 }
                                 else if ((display == Measurement.general) && (store == Measurement.milisecond_100th))
                                 {
                                     // Integer division: both 250 and 299 are stored as "2".
-                                    structInfot.Value = (int.Parse(box.Text) / 100).ToString();
+                                    item.Value = (int.Parse(textBox.Text) / 100).ToString();
                                 }
                                 else
                                 {
@@ -327,24 +327,24 @@ namespace Falcon_Profiler
                             }
                             catch
                             {
-                                structInfot.Value = box.Text;
+                                item.Value = textBox.Text;
                             }
                         }
                         else
                         {
-                            structInfot.Value = box.Text;
+                            item.Value = textBox.Text;
                         }
                         // HEX32 typed in decimal goes back to upper-case hex: 31 becomes "1F" and
                         // -1 becomes "FFFFFFFF". Text that does not parse is stored as typed.
-                        if (structInfot.DataType == NVRAM_DataTypes.HEX32)
+                        if (item.DataType == NVRAM_DataTypes.HEX32)
                         {
-                            num = 0;
-                            if (int.TryParse(structInfot.Value, out num))
+                            hexNumber = 0;
+                            if (int.TryParse(item.Value, out hexNumber))
                             {
-                                structInfot.Value = num.ToString("X");
+                                item.Value = hexNumber.ToString("X");
                             }
                         }
-                        potsData.hashNVRAM[box.Tag.ToString()] = structInfot;
+                        nvram_data.hashNVRAM[textBox.Tag.ToString()] = item;
                     }
                     catch
                     {
@@ -352,23 +352,23 @@ namespace Falcon_Profiler
                 }
                 if (control is ComboBox)
                 {
-                    box2 = (ComboBox) control;
+                    comboBox = (ComboBox) control;
                     try
                     {
-                        structInfot = (NVRAM_Structure.NVRAMitemStruct) potsData.hashNVRAM[box2.Tag.ToString()];
+                        item = (NVRAM_Structure.NVRAMitemStruct) nvram_data.hashNVRAM[comboBox.Tag.ToString()];
                         // The item's text is stored; for integer types a non-numeric item falls
                         // back to its index, e.g. "High" at index 2 stores "2". With nothing
                         // selected this throws and the entry stays unchanged.
-                        structInfot.Value = box2.SelectedItem.ToString();
-                        if (((structInfot.DataType == NVRAM_DataTypes.Int) || (structInfot.DataType == NVRAM_DataTypes.Int8)) || (structInfot.DataType == NVRAM_DataTypes.Int16))
+                        item.Value = comboBox.SelectedItem.ToString();
+                        if (((item.DataType == NVRAM_DataTypes.Int) || (item.DataType == NVRAM_DataTypes.Int8)) || (item.DataType == NVRAM_DataTypes.Int16))
                         {
-                            num2 = 0;
-                            if (!int.TryParse(structInfot.Value, out num2))
+                            itemNumber = 0;
+                            if (!int.TryParse(item.Value, out itemNumber))
                             {
-                                structInfot.Value = box2.SelectedIndex.ToString();
+                                item.Value = comboBox.SelectedIndex.ToString();
                             }
                         }
-                        potsData.hashNVRAM[box2.Tag.ToString()] = structInfot;
+                        nvram_data.hashNVRAM[comboBox.Tag.ToString()] = item;
                     }
                     catch
                     {
@@ -376,19 +376,19 @@ namespace Falcon_Profiler
                 }
                 if (control is CheckBox)
                 {
-                    box3 = (CheckBox) control;
+                    checkBox = (CheckBox) control;
                     try
                     {
-                        structInfot = (NVRAM_Structure.NVRAMitemStruct) potsData.hashNVRAM[box3.Tag.ToString()];
-                        if (box3.Checked)
+                        item = (NVRAM_Structure.NVRAMitemStruct) nvram_data.hashNVRAM[checkBox.Tag.ToString()];
+                        if (checkBox.Checked)
                         {
-                            structInfot.Value = "1";
+                            item.Value = "1";
                         }
                         else
                         {
-                            structInfot.Value = "0";
+                            item.Value = "0";
                         }
-                        potsData.hashNVRAM[box3.Tag.ToString()] = structInfot;
+                        nvram_data.hashNVRAM[checkBox.Tag.ToString()] = item;
                     }
                     catch
                     {
@@ -396,12 +396,12 @@ namespace Falcon_Profiler
                 }
                 if (control is Dotnetrix.Controls.TrackBar)
                 {
-                    bar = (Dotnetrix.Controls.TrackBar) control;
+                    trackBar = (Dotnetrix.Controls.TrackBar) control;
                     try
                     {
-                        structInfot = (NVRAM_Structure.NVRAMitemStruct) potsData.hashNVRAM[bar.Tag.ToString()];
-                        structInfot.Value = bar.Value.ToString();
-                        potsData.hashNVRAM[bar.Tag.ToString()] = structInfot;
+                        item = (NVRAM_Structure.NVRAMitemStruct) nvram_data.hashNVRAM[trackBar.Tag.ToString()];
+                        item.Value = trackBar.Value.ToString();
+                        nvram_data.hashNVRAM[trackBar.Tag.ToString()] = item;
                     }
                     catch
                     {
@@ -409,13 +409,13 @@ namespace Falcon_Profiler
                 }
                 if (control is ListBox)
                 {
-                    box4 = (ListBox) control;
+                    listBox = (ListBox) control;
                     try
                     {
-                        structInfot = (NVRAM_Structure.NVRAMitemStruct) potsData.hashNVRAM[box4.Tag.ToString()];
+                        item = (NVRAM_Structure.NVRAMitemStruct) nvram_data.hashNVRAM[listBox.Tag.ToString()];
                         // -1 is stored when nothing is selected.
-                        structInfot.Value = box4.SelectedIndex.ToString();
-                        potsData.hashNVRAM[box4.Tag.ToString()] = structInfot;
+                        item.Value = listBox.SelectedIndex.ToString();
+                        nvram_data.hashNVRAM[listBox.Tag.ToString()] = item;
                     }
                     catch
                     {
@@ -454,31 +454,31 @@ namespace Falcon_Profiler
         /// MinVal and MaxVal are in stored units: 7 minutes is tested as 420. It works on a local
         /// copy and never writes to hashNVRAM.
         /// </summary>
-        private static bool validate(ArrayList coll, NVRAM_Structure potsData, Measurement display, Measurement store)
+        private static bool validate(ArrayList coll, NVRAM_Structure nvram_data, Measurement display, Measurement store)
         {
-            foreach (Control obj2 in coll)
+            foreach (Control control in coll)
             {
-                TextBox box;
-                NVRAM_Structure.NVRAMitemStruct structInfot;
-                bool flag;
-                long num;
-                if (obj2 is TextBox)
+                TextBox textBox;
+                NVRAM_Structure.NVRAMitemStruct item;
+                bool isValid;
+                long number;
+                if (control is TextBox)
                 {
-                    box = (TextBox) obj2;
+                    textBox = (TextBox) control;
                     try
                     {
-                        structInfot = (NVRAM_Structure.NVRAMitemStruct) potsData.hashNVRAM[box.Tag.ToString()];
+                        item = (NVRAM_Structure.NVRAMitemStruct) nvram_data.hashNVRAM[textBox.Tag.ToString()];
                         if (display != store)
                         {
                             try
                             {
                                 if ((display == Measurement.minutes) && (store == Measurement.seconds))
                                 {
-                                    structInfot.Value = (int.Parse(box.Text) * 60).ToString();
+                                    item.Value = (int.Parse(textBox.Text) * 60).ToString();
                                 }
                                 else if ((display == Measurement.general) && (store == Measurement.milisecond_100th))
                                 {
-                                    structInfot.Value = (int.Parse(box.Text) / 100).ToString();
+                                    item.Value = (int.Parse(textBox.Text) / 100).ToString();
                                 }
                                 else
                                 {
@@ -487,38 +487,38 @@ namespace Falcon_Profiler
                             }
                             catch
                             {
-                                structInfot.Value = box.Text;
+                                item.Value = textBox.Text;
                             }
                         }
                         else
                         {
-                            structInfot.Value = box.Text;
+                            item.Value = textBox.Text;
                         }
-                        flag = true;
+                        isValid = true;
                         // Integer types must parse and lie within MinVal to MaxVal inclusive;
                         // String types are bounded by length; other types, HEX32 included, are not
                         // range-checked.
-                        if (((structInfot.DataType == NVRAM_DataTypes.Int) || (structInfot.DataType == NVRAM_DataTypes.Int8)) || (structInfot.DataType == NVRAM_DataTypes.Int16))
+                        if (((item.DataType == NVRAM_DataTypes.Int) || (item.DataType == NVRAM_DataTypes.Int8)) || (item.DataType == NVRAM_DataTypes.Int16))
                         {
-                            if (long.TryParse(structInfot.Value, out num))
+                            if (long.TryParse(item.Value, out number))
                             {
-                                flag = (num >= structInfot.MinVal) && (num <= structInfot.MaxVal);
+                                isValid = (number >= item.MinVal) && (number <= item.MaxVal);
                             }
                             else
                             {
-                                flag = false;
+                                isValid = false;
                             }
                         }
-                        else if (structInfot.DataType == NVRAM_DataTypes.String)
+                        else if (item.DataType == NVRAM_DataTypes.String)
                         {
-                            flag = (structInfot.Value.Length >= structInfot.MinVal) && (structInfot.Value.Length <= structInfot.MaxVal);
+                            isValid = (item.Value.Length >= item.MinVal) && (item.Value.Length <= item.MaxVal);
                         }
                         // The first failing field shows one message and ends validation. A field
                         // that throws, such as one with no Tag or no entry, is passed over rather
                         // than counted as invalid.
-                        if (!flag)
+                        if (!isValid)
                         {
-                            MessageBox.Show("Invalid value for " + structInfot.Name, " CAUTION ", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            MessageBox.Show("Invalid value for " + item.Name, " CAUTION ", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;
                         }
                     }
@@ -530,44 +530,44 @@ namespace Falcon_Profiler
             return true;
         }
 
-        public static void applyDefaults(ArrayList coll, NVRAM_Structure potsData)
+        public static void applyDefaults(ArrayList coll, NVRAM_Structure nvram_data)
         {
-            applyDefaults(coll, potsData, Measurement.general, Measurement.general);
+            applyDefaults(coll, nvram_data, Measurement.general, Measurement.general);
         }
 
         /// <summary>
         /// Same binding as loadForm but reads DefaultVal, and marks each filled item InUse. Only
         /// text boxes, combo boxes and check boxes are handled.
         /// </summary>
-        public static void applyDefaults(ArrayList coll, NVRAM_Structure potsData, Measurement display, Measurement store)
+        public static void applyDefaults(ArrayList coll, NVRAM_Structure nvram_data, Measurement display, Measurement store)
         {
-            foreach (Control obj2 in coll)
+            foreach (Control control in coll)
             {
-                TextBox box;
-                NVRAM_Structure.NVRAMitemStruct structInfot;
+                TextBox textBox;
+                NVRAM_Structure.NVRAMitemStruct item;
                 double result;
-                ComboBox box2;
-                int num;
-                int num2;
-                int num3;
-                CheckBox box3;
-                if (obj2 is TextBox)
+                ComboBox comboBox;
+                int number;
+                int index;
+                int checkedNumber;
+                CheckBox checkBox;
+                if (control is TextBox)
                 {
-                    box = (TextBox) obj2;
+                    textBox = (TextBox) control;
                     try
                     {
-                        structInfot = (NVRAM_Structure.NVRAMitemStruct) potsData.hashNVRAM[box.Tag.ToString()];
+                        item = (NVRAM_Structure.NVRAMitemStruct) nvram_data.hashNVRAM[textBox.Tag.ToString()];
                         if (display != store)
                         {
                             try
                             {
                                 if ((display == Measurement.minutes) && (store == Measurement.seconds))
                                 {
-                                    box.Text = (long.Parse(structInfot.DefaultVal) / 60L).ToString();
+                                    textBox.Text = (long.Parse(item.DefaultVal) / 60L).ToString();
                                 }
                                 else if ((display == Measurement.general) && (store == Measurement.milisecond_100th))
                                 {
-                                    box.Text = (long.Parse(structInfot.DefaultVal) * 100L).ToString();
+                                    textBox.Text = (long.Parse(item.DefaultVal) * 100L).ToString();
                                 }
                                 else
                                 {
@@ -576,79 +576,79 @@ namespace Falcon_Profiler
                             }
                             catch
                             {
-                                box.Text = structInfot.DefaultVal;
+                                textBox.Text = item.DefaultVal;
                             }
                         }
                         else
                         {
-                            if (((structInfot.DataType == NVRAM_DataTypes.Int16) || (structInfot.DataType == NVRAM_DataTypes.Int16)) || ((structInfot.DataType == NVRAM_DataTypes.Int8) || (structInfot.DataType == NVRAM_DataTypes.Int)))
+                            if (((item.DataType == NVRAM_DataTypes.Int16) || (item.DataType == NVRAM_DataTypes.Int16)) || ((item.DataType == NVRAM_DataTypes.Int8) || (item.DataType == NVRAM_DataTypes.Int)))
                             {
                                 result = 0.0;
-                                if (double.TryParse(structInfot.DefaultVal, NumberStyles.Number, NumberFormatInfo.InvariantInfo, out result))
+                                if (double.TryParse(item.DefaultVal, NumberStyles.Number, NumberFormatInfo.InvariantInfo, out result))
                                 {
-                                    box.Text = result.ToString();
+                                    textBox.Text = result.ToString();
                                 }
                                 else
                                 {
-                                    box.Text = structInfot.DefaultVal;
+                                    textBox.Text = item.DefaultVal;
                                 }
                             }
                             else
                             {
-                                box.Text = structInfot.DefaultVal;
+                                textBox.Text = item.DefaultVal;
                             }
                         }
-                        structInfot.InUse = true;
-                        potsData.hashNVRAM[box.Tag.ToString()] = structInfot;
+                        item.InUse = true;
+                        nvram_data.hashNVRAM[textBox.Tag.ToString()] = item;
                     }
                     catch
                     {
                     }
                 }
-                if (obj2 is ComboBox)
+                if (control is ComboBox)
                 {
-                    box2 = (ComboBox) obj2;
+                    comboBox = (ComboBox) control;
                     try
                     {
-                        structInfot = (NVRAM_Structure.NVRAMitemStruct) potsData.hashNVRAM[box2.Tag.ToString()];
-                        num = 0;
-                        int.TryParse(structInfot.DefaultVal, out num);
-                        num2 = box2.FindString(num.ToString());
+                        item = (NVRAM_Structure.NVRAMitemStruct) nvram_data.hashNVRAM[comboBox.Tag.ToString()];
+                        number = 0;
+                        int.TryParse(item.DefaultVal, out number);
+                        index = comboBox.FindString(number.ToString());
                         // Unlike loadForm, a default with no matching item selects the first item
                         // instead of being used as an index.
-                        if (num2 != -1)
+                        if (index != -1)
                         {
-                            box2.SelectedIndex = num2;
+                            comboBox.SelectedIndex = index;
                         }
                         else
                         {
-                            box2.SelectedIndex = 0;
+                            comboBox.SelectedIndex = 0;
                         }
-                        structInfot.InUse = true;
-                        potsData.hashNVRAM[box2.Tag.ToString()] = structInfot;
+                        item.InUse = true;
+                        nvram_data.hashNVRAM[comboBox.Tag.ToString()] = item;
                     }
                     catch
                     {
                     }
                 }
-                if (obj2 is CheckBox)
+                if (control is CheckBox)
                 {
-                    box3 = (CheckBox) obj2;
+                    checkBox = (CheckBox) control;
                     try
                     {
-                        structInfot = (NVRAM_Structure.NVRAMitemStruct) potsData.hashNVRAM[box3.Tag.ToString()];
-                        num3 = 0;
-                        int.TryParse(structInfot.DefaultVal, out num3);
-                        if (num3 == 1)
+                        item = (NVRAM_Structure.NVRAMitemStruct) nvram_data.hashNVRAM[checkBox.Tag.ToString()];
+                        checkedNumber = 0;
+                        int.TryParse(item.DefaultVal, out checkedNumber);
+                        if (checkedNumber == 1)
                         {
-                            box3.Checked = true;
+                            checkBox.Checked = true;
                         }
                         else
                         {
-                            box3.Checked = false;
+                            checkBox.Checked = false;
                         }
-                        structInfot.InUse = true;
-                        potsData.hashNVRAM[box3.Tag.ToString()] = structInfot;
+                        item.InUse = true;
+                        nvram_data.hashNVRAM[checkBox.Tag.ToString()] = item;
                     }
                     catch
                     {
@@ -676,45 +676,45 @@ namespace Falcon_Profiler
         {
             try
             {
-                string str2 = "";
-                string title = "";
+                string response = "";
+                string itemCommand = "";
                 if (serialcomm.connect() == true)
                 {
-                    bool flag2 = false;
-                    string str3 = "";
+                    bool hasErrors = false;
+                    string errors = "";
                     string serialstring = "SET ";
                     foreach (DictionaryEntry entry in nvram_data.hashNVRAM)
                     {
-                        NVRAM_Structure.NVRAMitemStruct structInfot = (NVRAM_Structure.NVRAMitemStruct) entry.Value;
+                        NVRAM_Structure.NVRAMitemStruct item = (NVRAM_Structure.NVRAMitemStruct) entry.Value;
                         // Only items marked InUse by loadForm, applyDefaults or a name label are
                         // sent, so settings not bound to any form are never written here.
-                        if (!structInfot.InUse)
+                        if (!item.InUse)
                         {
                             continue;
                         }
                         // With section All every section passes; with saveOnlyModified only items
                         // whose IsModified is set are sent.
-                        if (((structInfot.Section != section) && (section != NVRAM_Section.All)) || (saveOnlyModified && !structInfot.IsModified))
+                        if (((item.Section != section) && (section != NVRAM_Section.All)) || (saveOnlyModified && !item.IsModified))
                         {
                             continue;
                         }
                         // Each item goes out as its own command, e.g. TAG "A1" with Value "30"
                         // gives "SET A1 30". Hashtable order decides the sending order.
-                        title = serialstring + structInfot.TAG + " " + structInfot.Value;
-                        if (serialcomm.sendCommand(title, Falcon_Profiler.global.Result_OK, 1000, ref str2, true, false) == false)
+                        itemCommand = serialstring + item.TAG + " " + item.Value;
+                        if (serialcomm.sendCommand(itemCommand, Falcon_Profiler.global.Result_OK, 1000, ref response, true, false) == false)
                         {
                             // A failed item with an empty Value is left out of the report, so the
                             // message lists only items that had something to write.
-                            if (structInfot.Value != "")
+                            if (item.Value != "")
                             {
-                                flag2 = true;
-                                str3 = str3 + " * " + structInfot.Name + " value:" + structInfot.Value + " TAG:" + structInfot.TAG + " Error:" + str2 + " MIN:" + structInfot.MinVal + " MAX:" + structInfot.MaxVal + Environment.NewLine;
+                                hasErrors = true;
+                                errors = errors + " * " + item.Name + " value:" + item.Value + " TAG:" + item.TAG + " Error:" + response + " MIN:" + item.MinVal + " MAX:" + item.MaxVal + Environment.NewLine;
                             }
                         }
                     }
-                    if (flag2)
+                    if (hasErrors)
                     {
-                        MessageBox.Show("The following settings could not be saved" + Environment.NewLine + Environment.NewLine + str3 + Environment.NewLine + Environment.NewLine + "While there was a problem in saving the above setting(s), all other values have been saved.", "Errors", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show("The following settings could not be saved" + Environment.NewLine + Environment.NewLine + errors + Environment.NewLine + Environment.NewLine + "While there was a problem in saving the above setting(s), all other values have been saved.", "Errors", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     // The link is closed on both the normal and the exception path; if connect
                     // returns false nothing is sent.
@@ -729,14 +729,14 @@ namespace Falcon_Profiler
 
         public static void saveTrackingSettings(NVRAM_Structure nvram_data, leoComms serialcomm, bool alwaysActive, bool isRestoring)
         {
-            string str = "";
-            saveTrackingSettings(nvram_data, serialcomm, alwaysActive, ref str, isRestoring);
+            string summary = "";
+            saveTrackingSettings(nvram_data, serialcomm, alwaysActive, ref summary, isRestoring);
         }
 
         public static void saveTrackingSettings(NVRAM_Structure nvram_data, leoComms serialcomm, bool alwaysActive)
         {
-            string str = "";
-            saveTrackingSettings(nvram_data, serialcomm, alwaysActive, ref str, false);
+            string summary = "";
+            saveTrackingSettings(nvram_data, serialcomm, alwaysActive, ref summary, false);
         }
 
         public static void saveTrackingSettings(NVRAM_Structure nvram_data, leoComms serialcomm, bool alwaysActive, ref string summary)
@@ -748,47 +748,47 @@ namespace Falcon_Profiler
         {
             try
             {
-                string str2 = "";
-                string title = "";
+                string response = "";
+                string itemCommand = "";
                 if (serialcomm.connect() == true)
                 {
-                    bool flag2 = false;
-                    string str3 = "";
+                    bool hasErrors = false;
+                    string errors = "";
                     string serialstring = "SET ";
                     string command = "";
                     // Sent before any tracking item, so the items are written with E2 at 0; its
                     // own result is ignored. The E2 command after the loop decides the state the
                     // unit is left in.
                     command = serialstring + "E2 0";
-                    serialcomm.sendCommand(command, Falcon_Profiler.global.Result_OK, 1000, ref str2, true, false);
+                    serialcomm.sendCommand(command, Falcon_Profiler.global.Result_OK, 1000, ref response, true, false);
                     foreach (DictionaryEntry entry in nvram_data.hashNVRAM)
                     {
-                        NVRAM_Structure.NVRAMitemStruct structInfot = (NVRAM_Structure.NVRAMitemStruct) entry.Value;
+                        NVRAM_Structure.NVRAMitemStruct item = (NVRAM_Structure.NVRAMitemStruct) entry.Value;
                         // Every Tracking item is sent, whether or not InUse or IsModified is set,
                         // unlike saveGenericSettings.
-                        if (structInfot.Section != NVRAM_Section.Tracking)
+                        if (item.Section != NVRAM_Section.Tracking)
                         {
                             continue;
                         }
-                        title = serialstring + structInfot.TAG + " " + structInfot.Value;
-                        if (serialcomm.sendCommand(title, Falcon_Profiler.global.Result_OK, 2000, ref str2, true, false) == false)
+                        itemCommand = serialstring + item.TAG + " " + item.Value;
+                        if (serialcomm.sendCommand(itemCommand, Falcon_Profiler.global.Result_OK, 2000, ref response, true, false) == false)
                         {
-                            if (structInfot.Value != "")
+                            if (item.Value != "")
                             {
-                                flag2 = true;
-                                str3 = str3 + " * " + structInfot.Name + " value:" + structInfot.Value + " TAG:" + structInfot.TAG + " Error:" + str2 + " MIN:" + structInfot.MinVal + " MAX:" + structInfot.MaxVal + Environment.NewLine;
+                                hasErrors = true;
+                                errors = errors + " * " + item.Name + " value:" + item.Value + " TAG:" + item.TAG + " Error:" + response + " MIN:" + item.MinVal + " MAX:" + item.MaxVal + Environment.NewLine;
                             }
                         }
                         // summary gets each command as sent, failed or not, and then the final E2
                         // command, so a caller can show or keep the full list.
-                        summary = summary + title + Environment.NewLine;
+                        summary = summary + itemCommand + Environment.NewLine;
                     }
                     // With alwaysActive the unit is left at E2 1 with no prompt, and a failure of
                     // that command is not added to the error list.
                     if (alwaysActive)
                     {
                         command = serialstring + "E2 1";
-                        serialcomm.sendCommand(command, Falcon_Profiler.global.Result_OK, 1000, ref str2, true, false);
+                        serialcomm.sendCommand(command, Falcon_Profiler.global.Result_OK, 1000, ref response, true, false);
                     }
                     else
                     {
@@ -809,16 +809,16 @@ namespace Falcon_Profiler
                                 command = serialstring + "E2 0";
                             }
                         }
-                        if (serialcomm.sendCommand(command, Falcon_Profiler.global.Result_OK, 1000, ref str2, true, false) == false)
+                        if (serialcomm.sendCommand(command, Falcon_Profiler.global.Result_OK, 1000, ref response, true, false) == false)
                         {
-                            flag2 = true;
-                            str3 = str3 + "Error While turning tracking ON" + Environment.NewLine;
+                            hasErrors = true;
+                            errors = errors + "Error While turning tracking ON" + Environment.NewLine;
                         }
                     }
                     summary = summary + command + Environment.NewLine;
-                    if (flag2)
+                    if (hasErrors)
                     {
-                        MessageBox.Show("The following settings could not be saved" + Environment.NewLine + Environment.NewLine + str3 + Environment.NewLine + Environment.NewLine + "While there was a problem in saving the above setting(s), all other values have been saved.", "Errors", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show("The following settings could not be saved" + Environment.NewLine + Environment.NewLine + errors + Environment.NewLine + Environment.NewLine + "While there was a problem in saving the above setting(s), all other values have been saved.", "Errors", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     serialcomm.disconnect();
                 }
@@ -922,14 +922,14 @@ namespace Falcon_Profiler
                     Text = status,
                     AutoSize = true
                 };
-                SizeF ef = new SizeF();
+                SizeF textSize = new SizeF();
                 using (Graphics graphics = l.CreateGraphics())
                 {
-                    ef = graphics.MeasureString(status, l.Font);
+                    textSize = graphics.MeasureString(status, l.Font);
                 }
                 // Centred on the measured text width: 100 pixels of text on a 280-wide panel
                 // starts at 90. Any earlier status label is removed first, so only one is shown.
-                l.Left = (waitPan.Width / 2) - (((int) ef.Width) / 2);
+                l.Left = (waitPan.Width / 2) - (((int) textSize.Width) / 2);
                 l.Top = (waitPan.Height - l.Height) - 2;
                 foreach (Control control in waitPan.Controls)
                 {
@@ -984,25 +984,24 @@ namespace Falcon_Profiler
         {
             try
             {
-                string str = @"USB\VID_2461&PID_0100&MI_02";
-                ManagementPath scope = new ManagementPath();
-                ManagementClass class2 = null;
-                scope.Server = ".";
-                scope.NamespacePath = @"root\CIMV2";
-                scope.RelativePath = "Win32_PnPentity";
-                using (ManagementClass class3 = class2 = new ManagementClass(new ManagementScope(scope), scope, new ObjectGetOptions(null, new TimeSpan(0, 0, 0, 2), true)))
+                string deviceId = @"USB\VID_2461&PID_0100&MI_02";
+                ManagementPath path = new ManagementPath();
+                path.Server = ".";
+                path.NamespacePath = @"root\CIMV2";
+                path.RelativePath = "Win32_PnPentity";
+                using (ManagementClass pnpEntities = new ManagementClass(new ManagementScope(path), path, new ObjectGetOptions(null, new TimeSpan(0, 0, 0, 2), true)))
                 {
-                    ManagementObjectCollection instances = class2.GetInstances();
-                    foreach (ManagementObject obj3 in instances)
+                    ManagementObjectCollection instances = pnpEntities.GetInstances();
+                    foreach (ManagementObject device in instances)
                     {
                         try
                         {
-                            PropertyDataCollection properties = obj3.Properties;
+                            PropertyDataCollection properties = device.Properties;
                             // Contains rather than Equals, so any DeviceID that embeds this ID
                             // matches, such as one with a trailing instance suffix. A device whose
                             // DeviceID or ClassGuid cannot be read throws here and is skipped
                             // without ending the search.
-                            if (!properties["DeviceID"].Value.ToString().Contains(str))
+                            if (!properties["DeviceID"].Value.ToString().Contains(deviceId))
                             {
                                 continue;
                             }
@@ -1030,22 +1029,21 @@ namespace Falcon_Profiler
         {
             try
             {
-                string str = @"USB\VID_2461&PID_0100&MI_02";
-                ManagementPath scope = new ManagementPath();
-                ManagementClass class2 = null;
-                scope.Server = ".";
-                scope.NamespacePath = @"root\CIMV2";
-                scope.RelativePath = "Win32_PnPentity";
-                using (ManagementClass class3 = class2 = new ManagementClass(new ManagementScope(scope), scope, new ObjectGetOptions(null, new TimeSpan(0, 0, 0, 2), true)))
+                string deviceId = @"USB\VID_2461&PID_0100&MI_02";
+                ManagementPath path = new ManagementPath();
+                path.Server = ".";
+                path.NamespacePath = @"root\CIMV2";
+                path.RelativePath = "Win32_PnPentity";
+                using (ManagementClass pnpEntities = new ManagementClass(new ManagementScope(path), path, new ObjectGetOptions(null, new TimeSpan(0, 0, 0, 2), true)))
                 {
-                    ManagementObjectCollection instances = class2.GetInstances();
-                    foreach (ManagementObject obj3 in instances)
+                    ManagementObjectCollection instances = pnpEntities.GetInstances();
+                    foreach (ManagementObject device in instances)
                     {
                         try
                         {
                             // Presence alone is enough here; the class GUID is not checked, so
                             // this can return true while isDriversInstalled returns false.
-                            if (obj3.Properties["DeviceID"].Value.ToString().Contains(str))
+                            if (device.Properties["DeviceID"].Value.ToString().Contains(deviceId))
                             {
                                 return true;
                             }
@@ -1064,49 +1062,49 @@ namespace Falcon_Profiler
 
         public static IsatDock_Model_Types getModelFromBootString(string bootString)
         {
-            IsatDock_Model_Types none = IsatDock_Model_Types.None;
+            IsatDock_Model_Types model = IsatDock_Model_Types.None;
             try
             {
                 // Split drops empty fields, and fewer than three fields gives None. With "1" as
                 // the first field the second is the model in hex; otherwise fields after the first
                 // are trimmed, lowered and searched for "mdl=", the first match being used.
-                string[] strArray = bootString.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                if (strArray.Length > 2)
+                string[] fields = bootString.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                if (fields.Length > 2)
                 {
-                    short num = -1;
-                    if (strArray[0].Equals("1"))
+                    short modelNumber = -1;
+                    if (fields[0].Equals("1"))
                     {
                         // Parsed as hex into a short: "1A" is 26, while values from 8000 up come
                         // out negative and so give None.
-                        if (!short.TryParse(strArray[1], NumberStyles.AllowHexSpecifier, NumberFormatInfo.InvariantInfo, out num))
+                        if (!short.TryParse(fields[1], NumberStyles.AllowHexSpecifier, NumberFormatInfo.InvariantInfo, out modelNumber))
                         {
-                            num = -1;
+                            modelNumber = -1;
                         }
                     }
                     else
                     {
-                        for (int i = 1; i < strArray.Length; i++)
+                        for (int i = 1; i < fields.Length; i++)
                         {
-                            strArray[i] = strArray[i].ToLower().Trim();
-                            if (strArray[i].StartsWith("mdl="))
+                            fields[i] = fields[i].ToLower().Trim();
+                            if (fields[i].StartsWith("mdl="))
                             {
-                                if (!short.TryParse(strArray[i].Replace("mdl=", ""), NumberStyles.AllowHexSpecifier, NumberFormatInfo.InvariantInfo, out num))
+                                if (!short.TryParse(fields[i].Replace("mdl=", ""), NumberStyles.AllowHexSpecifier, NumberFormatInfo.InvariantInfo, out modelNumber))
                                 {
-                                    num = -1;
+                                    modelNumber = -1;
                                 }
                                 break;
                             }
                         }
                     }
-                    if (num > -1)
+                    if (modelNumber > -1)
                     {
                         // No break, so if several entries share ModelHexNum the last one wins. A
                         // null or unparsable string gives None.
-                        foreach (unitDetailsDataBase _unitDetailsDataBase in Falcon_Profiler.global.UnitDetails)
+                        foreach (unitDetailsDataBase details in Falcon_Profiler.global.UnitDetails)
                         {
-                            if (num == _unitDetailsDataBase.ModelHexNum)
+                            if (modelNumber == details.ModelHexNum)
                             {
-                                none = _unitDetailsDataBase.Model;
+                                model = details.Model;
                             }
                         }
                     }
@@ -1115,7 +1113,7 @@ namespace Falcon_Profiler
             catch
             {
             }
-            return none;
+            return model;
         }
     }
 }
