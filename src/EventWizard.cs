@@ -1676,7 +1676,6 @@ namespace Falcon_Profiler
             worker.WorkerReportsProgress = true;
             worker.DoWork += delegate(object o, System.ComponentModel.DoWorkEventArgs args)
             {
-                System.ComponentModel.BackgroundWorker b = o as System.ComponentModel.BackgroundWorker;
                 commonFunctions.saveTrackingSettings(nvram_Data, this.serialcomm, false, ref remoteCommands);
                 processing = false;
             };
@@ -1956,8 +1955,8 @@ namespace Falcon_Profiler
         private void popTrackBtn_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Melravel.AdvanceMsgBoxImage trackImage = Melravel.AdvanceMsgBoxImage.IsatDOCK_TrackButton;
-            // Models with an enum value above 4 show the other track-button picture.
-            if ((int)@global.IsatDockModel > 4)
+            // Models after Drive show the other track-button picture.
+            if (@global.IsatDockModel > IsatDock_Model_Types.Drive)
                 trackImage = Melravel.AdvanceMsgBoxImage.OC800_TrackButton;
             Melravel.AdvanceMsgBox.show("Track button", "Track button", Melravel.AdvanceMsgBoxButtons.OK, trackImage);
         }
